@@ -466,8 +466,8 @@ namespace RemindMe
 					
 					if (Convert.ToBoolean(text[0]) && text.Length > 1)
 					{
-						cbCustomAlarm.Checked = true;
 						txtCustomAlarm.Text = text[1];
+						cbCustomAlarm.Checked = true;
 					} else
 					{
 						cbCustomAlarm.Checked = false;
@@ -574,6 +574,7 @@ namespace RemindMe
         private void ntfyIcon_MouseDoubleClick(object sender, MouseEventArgs e)
         {
 			frmMe.Show();
+			frmMe.WindowState = FormWindowState.Normal;
 			frmMe.Focus();
         }
 		
