@@ -94,7 +94,6 @@ namespace RemindMe.Tests
 
 		public void Dispose()
 		{
-			answer = DialogResult.No;
 			if (window != null)
 				window.Dispose();
 			dialogs.Dispose();
