@@ -176,6 +176,7 @@ namespace RemindMe
                 reminder.SetWeekly(weekly);
 				reminder.SetAlarm(alarm);
                 RefreshList(index);
+                WriteToFile();
                 MessageBox.Show("Edit was successful", "Edit Event", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
@@ -188,6 +189,11 @@ namespace RemindMe
         private void btnRemove_Click(object sender, EventArgs e)
         {
             String name = cbReminders.Text;
+            if (GetReminder(name) == null)
+            {
+                MessageBox.Show("The event you are trying to remove does not exist", "Unknown Event", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
 
             for (int x = 0; x < events.Count; x++)
             {
@@ -200,6 +206,7 @@ namespace RemindMe
             }
             clearDataFields();
             RefreshList();
+            WriteToFile();
             MessageBox.Show("Remove was successful", "Remove Event", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 		
@@ -257,6 +264,7 @@ namespace RemindMe
                             int index = cbReminders.SelectedIndex;
                             RefreshList(index);
                         }
+                        WriteToFile();
                     }
                 }
             }
@@ -491,10 +499,11 @@ namespace RemindMe
         {
             try
             {
-                if (!Directory.Exists(path))
+                if (!Directory.Exists(path + "\\Files"))
                 {
-                    Directory.CreateDirectory(path);
+                    Directory.CreateDirectory(path + "\\Files");
                 }
+                File.Delete(path + "\\Temp.txt");
                 for (int x = 0; x < events.Count; x++)
                 {
                     Reminder reminder = (Reminder)events[x];
@@ -529,16 +538,16 @@ namespace RemindMe
         {
             try
             {
-                if (!Directory.Exists(path))
+                if (!Directory.Exists(path + "\\Files"))
                 {
-                    Directory.CreateDirectory(path);
+                    Directory.CreateDirectory(path + "\\Files");
                 }
                 if (cbCustomAlarm.Checked && !txtCustomAlarm.Text.ToUpper().Equals("DEFAULT"))
 				{
-					File.AppendAllText(path + "\\Temp.txt", "True\n" + txtCustomAlarm.Text);
+					File.WriteAllText(path + "\\Temp.txt", "True\n" + txtCustomAlarm.Text);
 					alarmSound = new SoundPlayer(path + "\\Sounds\\CustomAlarm.wav");
 				} else {
-					File.AppendAllText(path + "\\Temp.txt", "False\nDefault");
+					File.WriteAllText(path + "\\Temp.txt", "False\nDefault");
 					alarmSound = new SoundPlayer(path + "\\Sounds\\Alarm.wav");
 				}
 				if (File.Exists(path + "\\Files\\Settings.txt"))
@@ -970,6 +979,7 @@ namespace RemindMe
 			this.txtCustomAlarm.ReadOnly = true;
 			this.txtCustomAlarm.Size = new System.Drawing.Size(379, 20);
 			this.txtCustomAlarm.TabIndex = 103;
+			this.txtCustomAlarm.Text = "Default";
 			this.txtCustomAlarm.Click += new System.EventHandler(this.txtCustomAlarm_Click);
 			// 
 			// cbCustomAlarm

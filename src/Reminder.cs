@@ -99,7 +99,7 @@ namespace RemindMe
         }
         public override int GetHashCode()
         {
-            return name.GetHashCode();
+            return name.ToUpper().GetHashCode();
         }
 
         // METHODS

@@ -24,6 +24,7 @@ namespace RemindMe.Tests
 			Assert.True(window.GetReminder("Pills").IsComplete());
 			Assert.False(window.GetReminder("Pills").IsAlarm());
 			Assert.True(window.GetReminder("Zoo").IsAlarm());
+			Assert.StartsWith(Saved(new Reminder("Pills", "Take two", due, true, false, false)), File.ReadAllText(DataFile));
 		}
 
 		[Fact]

@@ -100,6 +100,7 @@ namespace RemindMe.Tests
 			Assert.Equal("changed", alpha.GetDescription());
 			Assert.True(alpha.IsWeekly());
 			Assert.True(alpha.GetDate() > DateTime.Now);
+			Assert.StartsWith(Saved(alpha), File.ReadAllText(DataFile));
 		}
 
 		[Fact]
@@ -107,10 +108,13 @@ namespace RemindMe.Tests
 		{
 			SaveTwo();
 			Open();
+			Find<ComboBox>("cbReminders").Text = "Nobody";
+			Find<Button>("btnRemove").PerformClick();
 			Find<ComboBox>("cbReminders").SelectedIndex = 1;
 			Find<Button>("btnRemove").PerformClick();
-			Assert.Equal(new[] { "Remove Event|Remove was successful" }, seen);
+			Assert.Equal(new[] { "Unknown Event|The event you are trying to remove does not exist", "Remove Event|Remove was successful" }, seen);
 			Assert.Equal(new object[] { "alpha" }, Find<ComboBox>("cbReminders").Items.Cast<object>());
+			Assert.Equal(Saved(window.GetReminder("alpha")), File.ReadAllText(DataFile));
 		}
 
 		[Fact]
@@ -127,6 +131,7 @@ namespace RemindMe.Tests
 		public void CloseHidesToTrayAndTrayShowsAgain()
 		{
 			SaveTwo();
+			File.WriteAllText("\\Fenbevex\\RemindMe\\Temp.txt", "left from a failed save\n");
 			Open();
 			answer = DialogResult.Yes;
 			window.Close();
@@ -171,8 +176,10 @@ namespace RemindMe.Tests
 		{
 			string text = Path.Combine(Environment.CurrentDirectory, "notes.txt");
 			File.WriteAllText(text, "hi");
+			File.WriteAllText("\\Fenbevex\\RemindMe\\Temp.txt", "left from a failed save\n");
 			Open();
 			Find<CheckBox>("cbCustomAlarm").Checked = true;
+			Assert.Equal("False\nDefault", File.ReadAllText(SettingsFile));
 			MethodInfo click = typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic);
 			click.Invoke(Find<TextBox>("txtCustomAlarm"), new object[] { EventArgs.Empty });
 			fileName = text;

@@ -49,8 +49,13 @@ namespace RemindMe.Tests
 				{
 					foreach (Control control in form.Controls)
 					{
+						//its folder first: mono's dialog may stand in a remembered folder that is gone, and then refuses any name
 						if (control is ComboBox && ((ComboBox)control).DropDownStyle == ComboBoxStyle.DropDown)
-							control.Text = fileName;
+						{
+							control.Text = Path.GetDirectoryName(fileName);
+							((Button)form.AcceptButton).PerformClick();
+							control.Text = Path.GetFileName(fileName);
+						}
 					}
 					((Button)form.AcceptButton).PerformClick();
 				}
