@@ -383,14 +383,13 @@ namespace RemindMe
 		///</summary>.
         public string FormatNumber(String num, int size)
         {
-            String number = num.ToString();
-            if (number.Length < size)
+            if (num.Length < size)
             {
-                return FormatNumber("0" + number, size);
+                return FormatNumber("0" + num, size);
             }
             else
             {
-                return number;
+                return num;
             }
         }
 		
