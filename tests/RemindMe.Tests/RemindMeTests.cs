@@ -7,8 +7,8 @@ using Xunit;
 
 namespace RemindMe.Tests
 {
-	//one test a job of the window, and the rules they rest on
-	public class JobTests : WindowTest
+	//what the window does with reminders, its files, the tray and the settings, and the rules they rest on
+	public class RemindMeTests : WindowTest
 	{
 		private static readonly DateTime later = DateTime.Now.AddDays(3);
 
